@@ -1,0 +1,7 @@
+namespace SolreTor
+{
+    public partial class contact
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Web.UI;
+
+namespace SolreTor
+{
+    public partial class services : Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}
