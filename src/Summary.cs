@@ -1,0 +1,8 @@
+using System.Data;
+
+namespace SolreTor
+{
+    public class Summary : DataSet
+    {
+    }
+}
