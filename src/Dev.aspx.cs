@@ -315,6 +315,7 @@ namespace SolreTor
 
         protected void btnClear_Click(object sender, EventArgs e)
         {
+            ClearControls();
         }
 
         protected void ddlCategory_SelectedIndexChanged(object sender, EventArgs e)
