@@ -6,7 +6,7 @@ cd "$(dirname "$0")"
 dotnet build src/SolreTor.csproj
 dotnet build stubs/SqlServer/SqlServer.csproj
 db=$PWD/src/App_Data/SolreTor.db
-[ "$1" = test ] && db=$(mktemp -u /tmp/SolreTor.XXXXXX.db)
+[ "$1" = test ] && db=$(mktemp -u /tmp/SolreTor.XXXXXX.db) && export SOLRETOR_DB=$db
 trap 'kill $(jobs -p) 2>/dev/null; wait' EXIT
 dotnet stubs/SqlServer/bin/SqlServer.dll 1433 src/App_Data/SolreTor.sql "$db" &
 fastcgi-mono-server4 /applications=/:"$PWD/src" /socket=tcp:127.0.0.1:9000 &

@@ -56,27 +56,13 @@
         <input type="hidden" id="hidAccountPrev" runat="server" />
         <asp:GridView ID="SummaryGrid" runat="server" AutoGenerateColumns="false">
             <Columns>
-                <asp:TemplateField HeaderText="ID">
-                    <ItemTemplate><asp:Label ID="lblSummaryID" runat="server" Text='<%# Eval("SummaryID") %>' /></ItemTemplate>
-                </asp:TemplateField>
-                <asp:TemplateField HeaderText="Location">
-                    <ItemTemplate><asp:Label ID="lblLocation" runat="server" Text='<%# Eval("SummaryLocation") %>' /></ItemTemplate>
-                </asp:TemplateField>
-                <asp:TemplateField HeaderText="Category">
-                    <ItemTemplate><asp:Label ID="lblCategory" runat="server" Text='<%# Eval("SummaryCategory") %>' /></ItemTemplate>
-                </asp:TemplateField>
-                <asp:TemplateField HeaderText="Description">
-                    <ItemTemplate><asp:Label ID="lblDesc" runat="server" Text='<%# Eval("SummaryDescription") %>' /></ItemTemplate>
-                </asp:TemplateField>
-                <asp:TemplateField HeaderText="Date">
-                    <ItemTemplate><asp:Label ID="lblDate" runat="server" Text='<%# Eval("SummaryDate", "{0:yyyy-MM-dd HH:mm}") %>' /></ItemTemplate>
-                </asp:TemplateField>
-                <asp:TemplateField HeaderText="Amount">
-                    <ItemTemplate><asp:Label ID="lblAmount" runat="server" Text='<%# Eval("SummaryAmount") %>' /></ItemTemplate>
-                </asp:TemplateField>
-                <asp:TemplateField HeaderText="Account">
-                    <ItemTemplate><asp:Label ID="lblAccount" runat="server" Text='<%# Eval("Account") %>' /></ItemTemplate>
-                </asp:TemplateField>
+                <asp:TemplateField HeaderText="ID"><ItemTemplate><asp:Label ID="lblSummaryID" runat="server" Text='<%# Eval("SummaryID") %>' /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Location"><ItemTemplate><asp:Label ID="lblLocation" runat="server" Text='<%# Eval("SummaryLocation") %>' /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Category"><ItemTemplate><asp:Label ID="lblCategory" runat="server" Text='<%# Eval("SummaryCategory") %>' /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Description"><ItemTemplate><asp:Label ID="lblDesc" runat="server" Text='<%# Eval("SummaryDescription") %>' /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Date"><ItemTemplate><asp:Label ID="lblDate" runat="server" Text='<%# Eval("SummaryDate", "{0:yyyy-MM-dd HH:mm}") %>' /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Amount"><ItemTemplate><asp:Label ID="lblAmount" runat="server" Text='<%# Eval("SummaryAmount") %>' /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Account"><ItemTemplate><asp:Label ID="lblAccount" runat="server" Text='<%# Eval("Account") %>' /></ItemTemplate></asp:TemplateField>
                 <asp:TemplateField>
                     <ItemTemplate>
                         <asp:Button ID="btnEdit" runat="server" Text="Edit" OnClick="btnEdit_Click" />

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
@@ -59,7 +60,7 @@ namespace Microsoft.Reporting.WebForms
                 {
                     writer.Write("<tr>");
                     foreach (XElement field in fields)
-                        writer.Write("<td>" + HttpUtility.HtmlEncode(Convert.ToString(row[field.Elements().First(e => e.Name.LocalName == "DataField").Value])) + "</td>");
+                        writer.Write("<td>" + HttpUtility.HtmlEncode(Convert.ToString(row[field.Elements().First(e => e.Name.LocalName == "DataField").Value], CultureInfo.InvariantCulture)) + "</td>");
                     writer.Write("</tr>");
                 }
                 writer.Write("</table>");

@@ -25,9 +25,9 @@ namespace SqlServer
             bool isNew = !File.Exists(args[2]);
             db = new SqliteConnection("Data Source=" + args[2]);
             db.Open();
-            db.CreateFunction("YEAR", (object d) => DatePart(d, 'y'));
-            db.CreateFunction("MONTH", (object d) => DatePart(d, 'm'));
-            db.CreateFunction("DAY", (object d) => DatePart(d, 'd'));
+            db.CreateFunction("YEAR", (object d) => d == null ? null : (int?)ToDate(d).Year);
+            db.CreateFunction("MONTH", (object d) => d == null ? null : (int?)ToDate(d).Month);
+            db.CreateFunction("DAY", (object d) => d == null ? null : (int?)ToDate(d).Day);
             if (isNew)
             {
                 Execute("CREATE TABLE Procedures (Name varchar(128) PRIMARY KEY COLLATE NOCASE, Body text)", null, null, 0xFD);
@@ -45,14 +45,6 @@ namespace SqlServer
             }
         }
 
-        static object DatePart(object value, char part)
-        {
-            if (value == null || value is DBNull)
-                return null;
-            DateTime date = ToDate(value);
-            return part == 'y' ? date.Year : part == 'm' ? date.Month : date.Day;
-        }
-
         static DateTime ToDate(object value)
         {
             return DateTime.Parse(Convert.ToString(value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
@@ -65,7 +57,7 @@ namespace SqlServer
                 NetworkStream stream = client.GetStream();
                 byte[] message;
                 byte type;
-                while ((message = ReadMessage(stream, out type)) != null)
+                while ((message = ReadMessage(new BinaryReader(stream), out type)) != null)
                 {
                     MemoryStream response = new MemoryStream();
                     BinaryWriter w = new BinaryWriter(response, Encoding.Unicode);
@@ -88,31 +80,23 @@ namespace SqlServer
             }
         }
 
-        static byte[] ReadMessage(Stream stream, out byte type)
+        static byte[] ReadMessage(BinaryReader stream, out byte type)
         {
             MemoryStream message = new MemoryStream();
-            byte[] header = new byte[8];
-            type = 0;
+            byte[] header;
             do
             {
-                if (!ReadFully(stream, header))
+                header = stream.ReadBytes(8);
+                if (header.Length < 8)
+                {
+                    type = 0;
                     return null;
-                type = header[0];
-                byte[] body = new byte[(header[2] << 8 | header[3]) - 8];
-                if (!ReadFully(stream, body))
-                    return null;
-                message.Write(body, 0, body.Length);
+                }
+                message.Write(stream.ReadBytes((header[2] << 8 | header[3]) - 8));
             }
             while ((header[1] & 1) == 0);
+            type = header[0];
             return message.ToArray();
-        }
-
-        static bool ReadFully(Stream stream, byte[] buffer)
-        {
-            int read = 0, count;
-            while (read < buffer.Length && (count = stream.Read(buffer, read, buffer.Length - read)) > 0)
-                read += count;
-            return read == buffer.Length;
         }
 
         static void Send(Stream stream, byte[] data)
@@ -170,7 +154,7 @@ namespace SqlServer
             if (procedure.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
             {
                 string sql = (string)parameters[0].Value;
-                Execute(sql, parameters.GetRange(Math.Min(2, parameters.Count), Math.Max(0, parameters.Count - 2)), w, 0xFF);
+                Execute(sql, parameters.GetRange(2, parameters.Count - 2), w, 0xFF);
                 return;
             }
             procedure = Regex.Match(procedure, @"\[?(\w+)\]?$").Groups[1].Value;
