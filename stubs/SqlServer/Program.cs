@@ -52,31 +52,37 @@ namespace SqlServer
 
         static void Serve(TcpClient client)
         {
-            using (client)
+            try
             {
-                NetworkStream stream = client.GetStream();
-                byte[] message;
-                byte type;
-                while ((message = ReadMessage(new BinaryReader(stream), out type)) != null)
+                using (client)
                 {
-                    MemoryStream response = new MemoryStream();
-                    BinaryWriter w = new BinaryWriter(response, Encoding.Unicode);
-                    BinaryReader r = new BinaryReader(new MemoryStream(message), Encoding.Unicode);
-                    if (type == 0x12)
-                        w.Write(new byte[] { 0x00, 0, 11, 0, 6, 0x01, 0, 17, 0, 1, 0xFF, 15, 0, 0x07, 0xD0, 0, 0, 2 });
-                    else if (type == 0x10)
-                        Login(w);
-                    else if (type == 0x01)
+                    NetworkStream stream = client.GetStream();
+                    byte[] message;
+                    byte type;
+                    while ((message = ReadMessage(new BinaryReader(stream), out type)) != null)
                     {
-                        r.ReadBytes(r.ReadInt32() - 4);
-                        Execute(Encoding.Unicode.GetString(r.ReadBytes(message.Length - (int)r.BaseStream.Position)), null, w, 0xFD);
+                        MemoryStream response = new MemoryStream();
+                        BinaryWriter w = new BinaryWriter(response, Encoding.Unicode);
+                        BinaryReader r = new BinaryReader(new MemoryStream(message), Encoding.Unicode);
+                        if (type == 0x12)
+                            w.Write(new byte[] { 0x00, 0, 11, 0, 6, 0x01, 0, 17, 0, 1, 0xFF, 15, 0, 0x07, 0xD0, 0, 0, 2 });
+                        else if (type == 0x10)
+                            Login(w);
+                        else if (type == 0x01)
+                        {
+                            r.ReadBytes(r.ReadInt32() - 4);
+                            Execute(Encoding.Unicode.GetString(r.ReadBytes(message.Length - (int)r.BaseStream.Position)), null, w, 0xFD);
+                        }
+                        else if (type == 0x03)
+                            Rpc(r, w);
+                        else
+                            Done(w, 0xFD, type == 0x06 ? 0x20 : 0, 0);
+                        Send(stream, response.ToArray());
                     }
-                    else if (type == 0x03)
-                        Rpc(r, w);
-                    else
-                        Done(w, 0xFD, type == 0x06 ? 0x20 : 0, 0);
-                    Send(stream, response.ToArray());
                 }
+            }
+            catch (IOException)
+            {
             }
         }
 
