@@ -52,6 +52,7 @@ namespace Microsoft.Reporting.WebForms
                 if (dataSet == null)
                     throw new InvalidOperationException("The report has no DataSet named '" + source.Name + "'.");
                 XElement[] fields = dataSet.Descendants().Where(e => e.Name.LocalName == "Field").ToArray();
+                string[] columns = fields.Select(field => field.Elements().First(e => e.Name.LocalName == "DataField").Value).ToArray();
                 writer.Write("<table border=\"1\" data-source=\"" + source.Name + "\"><tr>");
                 foreach (XElement field in fields)
                     writer.Write("<th>" + HttpUtility.HtmlEncode((string)field.Attribute("Name")) + "</th>");
@@ -59,8 +60,8 @@ namespace Microsoft.Reporting.WebForms
                 foreach (DataRow row in source.Value.Rows)
                 {
                     writer.Write("<tr>");
-                    foreach (XElement field in fields)
-                        writer.Write("<td>" + HttpUtility.HtmlEncode(Convert.ToString(row[field.Elements().First(e => e.Name.LocalName == "DataField").Value], CultureInfo.InvariantCulture)) + "</td>");
+                    foreach (string column in columns)
+                        writer.Write("<td>" + HttpUtility.HtmlEncode(Convert.ToString(row[column], CultureInfo.InvariantCulture)) + "</td>");
                     writer.Write("</tr>");
                 }
                 writer.Write("</table>");

@@ -223,6 +223,7 @@ namespace SqlServer
                     command.ExecuteNonQuery();
                     return;
                 }
+                int finalToken = doneToken == 0xFF ? 0xFE : 0xFD;
                 try
                 {
                     using (SqliteDataReader reader = command.ExecuteReader())
@@ -233,12 +234,12 @@ namespace SqlServer
                                 WriteResult(reader, w, doneToken);
                         }
                         while (reader.NextResult());
-                        Done(w, doneToken == 0xFF ? 0xFE : 0xFD, reader.RecordsAffected < 0 ? 0 : 0x10, Math.Max(0, reader.RecordsAffected));
+                        Done(w, finalToken, reader.RecordsAffected < 0 ? 0 : 0x10, Math.Max(0, reader.RecordsAffected));
                     }
                 }
                 catch (Exception ex)
                 {
-                    Error(w, ex.Message, doneToken == 0xFF ? 0xFE : 0xFD);
+                    Error(w, ex.Message, finalToken);
                 }
             }
         }
@@ -246,21 +247,19 @@ namespace SqlServer
         static void WriteResult(SqliteDataReader reader, BinaryWriter w, int doneToken)
         {
             List<object[]> rows = new List<object[]>();
-            string[] types = null;
+            char[] kinds = null;
             while (reader.Read())
             {
                 object[] row = new object[reader.FieldCount];
                 reader.GetValues(row);
                 rows.Add(row);
-                types = types ?? DataTypeNames(reader);
+                kinds = kinds ?? Kinds(reader);
             }
-            types = types ?? DataTypeNames(reader);
-            char[] kinds = new char[reader.FieldCount];
+            kinds = kinds ?? Kinds(reader);
             w.Write((byte)0x81);
             w.Write((ushort)kinds.Length);
             for (int i = 0; i < kinds.Length; i++)
             {
-                kinds[i] = types[i].Contains("int") ? 'i' : types[i] == "bit" ? 'b' : types[i].Contains("date") ? 'd' : 's';
                 w.Write(0);
                 w.Write((ushort)1);
                 if (kinds[i] == 's')
@@ -309,12 +308,15 @@ namespace SqlServer
             Done(w, doneToken, 0x11, rows.Count);
         }
 
-        static string[] DataTypeNames(SqliteDataReader reader)
+        static char[] Kinds(SqliteDataReader reader)
         {
-            string[] types = new string[reader.FieldCount];
-            for (int i = 0; i < types.Length; i++)
-                types[i] = reader.GetDataTypeName(i).ToLowerInvariant();
-            return types;
+            char[] kinds = new char[reader.FieldCount];
+            for (int i = 0; i < kinds.Length; i++)
+            {
+                string type = reader.GetDataTypeName(i).ToLowerInvariant();
+                kinds[i] = type.Contains("int") ? 'i' : type == "bit" ? 'b' : type.Contains("date") ? 'd' : 's';
+            }
+            return kinds;
         }
 
         static void Done(BinaryWriter w, int token, int status, long count)
