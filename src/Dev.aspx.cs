@@ -110,9 +110,9 @@ namespace SolreTor
             {
                 con.Open();
                 SqlCommand command = new SqlCommand();
-                String dt = hidDate.Value;
-                String fromdt = dt + "00:00:01.000";
-                String todt = dt + "23:59:59.000";
+                String dt = hidDate.Value.Trim();
+                String fromdt = dt + " 00:00:00.000";
+                String todt = dt + " 23:59:59.000";
                 command.Parameters.AddWithValue("@From", fromdt);
                 command.Parameters.AddWithValue("@To", todt);
                 command.CommandText = "Select * from Summary where IsActive=1 AND SummaryDate BETWEEN @From AND @To";
@@ -126,9 +126,14 @@ namespace SolreTor
                 con.Close();
 
             }
-            catch
+            catch(Exception ex)
             {
-
+                lblMessage.Text = ex.Message;
+            }
+            finally
+            {
+                if (con.State == System.Data.ConnectionState.Open)
+                    con.Close();
             }
         }
 
@@ -177,8 +182,9 @@ namespace SolreTor
                 btnSave.Visible = false;
                 btnUpdate.Visible = true;
             }
-            catch
+            catch(Exception ex)
             {
+                lblMessage.Text = ex.Message;
             }
         }
 
@@ -199,9 +205,9 @@ namespace SolreTor
                 ClearControls();
                 lblMessage.Text = "Deleted Successfully.";
             }
-            catch
+            catch(Exception ex)
             {
-
+                lblMessage.Text = ex.Message;
             }
             finally
             {
@@ -297,9 +303,9 @@ namespace SolreTor
                     lblMessage.Text = "Updated Successfully.";
                 }
             }
-            catch
+            catch(Exception ex)
             {
-
+                lblMessage.Text = ex.Message;
             }
             finally
             {

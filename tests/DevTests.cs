@@ -28,7 +28,9 @@ namespace SolreTor.Tests
             Site.Save("Shop", "Sales", "Tea", "2030-01-03 09:00", 10);
             Site.Save("Shop", "Expense", "Rent", "2030-01-03 23:00", 20);
             Site.Save("Shop", "Sales", "Tea", "2030-01-04 09:00", 30);
-            Assert.Equal(new[] { "Shop|Sales|Tea|2030-01-03 09:00|10|", "Shop|Expense|Rent|2030-01-03 23:00|20|" }, Site.GridRows(Site.Find("2030-01-03")));
+            string[] rows = { "Shop|Sales|Tea|2030-01-03 09:00|10|", "Shop|Expense|Rent|2030-01-03 23:00|20|" };
+            Assert.Equal(rows, Site.GridRows(Site.Find("2030-01-03")));
+            Assert.Equal(rows, Site.GridRows(Site.Post("Dev.aspx", Site.Get("Dev.aspx"), "btnFind", ("txtDoS", "2030-01-03"), ("hidDate", "2030-01-03")).Html()));
         }
 
         [Theory]
