@@ -28,33 +28,40 @@ namespace SolreTor
 
         protected void btnGenerate_Click(object sender, EventArgs e)
         {
-            if(ddlReportType.Text =="Daily")
+            try
             {
-                this.rptSample.ProcessingMode = ProcessingMode.Local;
-                this.rptSample.LocalReport.ReportPath = Server.MapPath("~/Reports/Daily.rdlc");
-                SolreTor.Summary dsSummary = GetSummary();
-                ReportDataSource rptDataSource = new ReportDataSource("Summary", dsSummary.Tables[0]);
-                this.rptSample.LocalReport.DataSources.Clear();
-                this.rptSample.LocalReport.DataSources.Add(rptDataSource);
-            }
-            if(ddlReportType.Text == "Monthly")
-            {
-                this.rptSample.ProcessingMode = ProcessingMode.Local;
-                this.rptSample.LocalReport.ReportPath = Server.MapPath("~/Reports/Monthly.rdlc");
-                SolreTor.SummaryMonthly dsSummary = GetSummaryMonthly();
-                ReportDataSource rptDataSource = new ReportDataSource("SummaryMonthly", dsSummary.Tables[0]);
-                this.rptSample.LocalReport.DataSources.Clear();
-                this.rptSample.LocalReport.DataSources.Add(rptDataSource);
-            }
-            if (ddlReportType.Text == "Annual")
-            {
-                this.rptSample.ProcessingMode = ProcessingMode.Local;
-                this.rptSample.LocalReport.ReportPath = Server.MapPath("~/Reports/Yearly.rdlc");
-                SolreTor.SummarYearly dsSummary = GetSummaryYearly();
-                ReportDataSource rptDataSource = new ReportDataSource("SummaryYearly", dsSummary.Tables[0]);
-                this.rptSample.LocalReport.DataSources.Clear();
-                this.rptSample.LocalReport.DataSources.Add(rptDataSource);
+                if(ddlReportType.Text =="Daily")
+                {
+                    this.rptSample.ProcessingMode = ProcessingMode.Local;
+                    this.rptSample.LocalReport.ReportPath = Server.MapPath("~/Reports/Daily.rdlc");
+                    SolreTor.Summary dsSummary = GetSummary();
+                    ReportDataSource rptDataSource = new ReportDataSource("Summary", dsSummary.Tables[0]);
+                    this.rptSample.LocalReport.DataSources.Clear();
+                    this.rptSample.LocalReport.DataSources.Add(rptDataSource);
+                }
+                if(ddlReportType.Text == "Monthly")
+                {
+                    this.rptSample.ProcessingMode = ProcessingMode.Local;
+                    this.rptSample.LocalReport.ReportPath = Server.MapPath("~/Reports/Monthly.rdlc");
+                    SolreTor.SummaryMonthly dsSummary = GetSummaryMonthly();
+                    ReportDataSource rptDataSource = new ReportDataSource("SummaryMonthly", dsSummary.Tables[0]);
+                    this.rptSample.LocalReport.DataSources.Clear();
+                    this.rptSample.LocalReport.DataSources.Add(rptDataSource);
+                }
+                if (ddlReportType.Text == "Annual")
+                {
+                    this.rptSample.ProcessingMode = ProcessingMode.Local;
+                    this.rptSample.LocalReport.ReportPath = Server.MapPath("~/Reports/Yearly.rdlc");
+                    SolreTor.SummarYearly dsSummary = GetSummaryYearly();
+                    ReportDataSource rptDataSource = new ReportDataSource("SummaryYearly", dsSummary.Tables[0]);
+                    this.rptSample.LocalReport.DataSources.Clear();
+                    this.rptSample.LocalReport.DataSources.Add(rptDataSource);
 
+                }
+            }
+            catch(Exception ex)
+            {
+                lblMessage.Text = ex.Message;
             }
         }
 
@@ -129,24 +136,24 @@ namespace SolreTor
                 {
                     conn.Open();
 
-                    cmd.CommandText = "SELECT (SELECT SUM(SummaryAmount) as 'Itz-Cash Total'" +
-                        " FROM [SolreTor].[dbo].[Summary] where SummaryCategory = 'Money_Transfer' AND Account = 'Itz-Cash') - " +
-                        "(SELECT SUM(SummaryAmount)as 'Itz-Cash Transfer' From [SolreTor].[dbo].[Summary] where SummaryCategory = 'Money_Transfer' AND SummaryDescription = 'Transfer' AND Account = 'Itz-Cash') AS Difference";
+                    cmd.CommandText = "SELECT (SELECT COALESCE(SUM(SummaryAmount), 0) as 'Itz-Cash Total'" +
+                        " FROM [SolreTor].[dbo].[Summary] where IsActive = 1 AND SummaryCategory = 'Money_Transfer' AND Account = 'Itz-Cash') - " +
+                        "(SELECT COALESCE(SUM(SummaryAmount), 0)as 'Itz-Cash Transfer' From [SolreTor].[dbo].[Summary] where IsActive = 1 AND SummaryCategory = 'Money_Transfer' AND SummaryDescription = 'Transfer' AND Account = 'Itz-Cash') AS Difference";
                     cmd.Connection = conn;
                     int count = (int)cmd.ExecuteScalar();
                     lblItzCashBal.Text = count.ToString();
 
-                    cmd.CommandText = "SELECT (SELECT SUM(SummaryAmount) as 'Airtel Total'" +
-                        " FROM [SolreTor].[dbo].[Summary] where SummaryCategory = 'Money_Transfer' AND Account = 'Airtel') - " +
-                        "(SELECT SUM(SummaryAmount) as 'Airtel Transfer' From [SolreTor].[dbo].[Summary] where SummaryCategory = 'Money_Transfer' AND SummaryDescription = 'Transfer' AND Account = 'Airtel') AS Difference";
+                    cmd.CommandText = "SELECT (SELECT COALESCE(SUM(SummaryAmount), 0) as 'Airtel Total'" +
+                        " FROM [SolreTor].[dbo].[Summary] where IsActive = 1 AND SummaryCategory = 'Money_Transfer' AND Account = 'Airtel') - " +
+                        "(SELECT COALESCE(SUM(SummaryAmount), 0) as 'Airtel Transfer' From [SolreTor].[dbo].[Summary] where IsActive = 1 AND SummaryCategory = 'Money_Transfer' AND SummaryDescription = 'Transfer' AND Account = 'Airtel') AS Difference";
                     cmd.Connection = conn;
                     int count_1 = (int)cmd.ExecuteScalar();
                     lblAirtelBal.Text = count_1.ToString();
                 }
             }
-            catch
+            catch(Exception ex)
             {
-
+                lblMessage.Text = ex.Message;
             }
         }
     }

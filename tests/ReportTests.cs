@@ -19,6 +19,7 @@ namespace SolreTor.Tests
             Site.Save("Office", "Money_Transfer", "Deposit", "2030-02-02 11:00", 30, "Airtel");
             Assert.Equal(new[] { "Office|Money_Transfer|Deposit|02/01/2030 11:00:00|20|Airtel", "Shop|Sales|Tea|02/01/2030 10:00:00|10|" }, Generate("Daily", "2030-02-01"));
             Assert.Equal(new[] { "Office|Money_Transfer|Deposit|02/01/2030 11:00:00|20|Airtel" }, Generate("Daily", "2030-02-01", ("ddlLocation", "Office"), ("ddlAccount", "Airtel")));
+            Assert.Matches("id=\"lblMessage\">[^<]+<", Site.Post("Report.aspx", Site.Get("Report.aspx"), "btnGenerate", ("txtDoS", "")).Html());
         }
 
         [Fact]
@@ -50,15 +51,15 @@ namespace SolreTor.Tests
         [Fact]
         public void MoneyTransferBalanceIsTheTotalLessTransfers()
         {
-            foreach (string account in new[] { "Itz-Cash", "Airtel" })
-            {
-                Site.Save("Shop", "Money_Transfer", "Deposit", "2033-01-01 10:00", 100, account);
-                Site.Save("Shop", "Money_Transfer", "Transfer", "2033-01-01 11:00", 30, account);
-            }
+            Site.Save("Shop", "Money_Transfer", "Deposit", "2033-01-01 10:00", 100, "Itz-Cash");
+            Site.Save("Shop", "Money_Transfer", "Transfer", "2033-01-01 11:00", 30, "Itz-Cash");
+            Site.Save("Shop", "Money_Transfer", "Deposit", "2033-01-01 12:00", 100, "Airtel");
             int[] before = Balances();
             Site.Save("Shop", "Money_Transfer", "Deposit", "2033-01-02 10:00", 7, "Itz-Cash");
             Site.Save("Shop", "Money_Transfer", "Transfer", "2033-01-02 11:00", 3, "Itz-Cash");
             Site.Save("Shop", "Money_Transfer", "Deposit", "2033-01-02 12:00", 5, "Airtel");
+            Site.Save("Shop", "Money_Transfer", "Deposit", "2033-01-03 12:00", 9, "Airtel");
+            Site.Post("Dev.aspx", Site.Find("2033-01-03"), "SummaryGrid$ctl02$btnDelete");
             Assert.Equal(new[] { before[0] + 7, before[1] + 5 }, Balances());
         }
 
