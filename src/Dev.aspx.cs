@@ -223,7 +223,6 @@ namespace SolreTor
                 if(ddlCategory.Text=="Money_Transfer")
                 {
                     SqlCommand command = new SqlCommand(); 
-                    DateTime updateddate = System.DateTime.Now;
                     command.CommandText = "insert into UpdateDetails (SummaryId,SummaryLocation,SummaryCategory,SummaryDescription,SummaryDate,SummaryAmount,Account,UpdateDate) values (@SummaryID, @SummaryLocation,@SummaryCategory,@SummaryDescription,@SummaryDate,@SummaryAmount,@Account, @updateddate)";
                     command.Parameters.AddWithValue("@SummaryID", hidSummaryID.Value);
                     command.Parameters.AddWithValue("@SummaryLocation", hidLocationPrev.Value);
@@ -232,7 +231,7 @@ namespace SolreTor
                     command.Parameters.AddWithValue("@SummaryDate", hidDosPrev.Value);
                     command.Parameters.AddWithValue("@SummaryAmount", hidAmountPrev.Value);
                     command.Parameters.AddWithValue("@Account", hidAccountPrev.Value);
-                    command.Parameters.AddWithValue("@updateddate", updateddate);
+                    command.Parameters.AddWithValue("@updateddate", DateTime.Now);
 
                     command.Connection = con;
                     con.Open();
@@ -241,20 +240,20 @@ namespace SolreTor
                     btnUpdate.Visible = false;
                     btnSave.Visible = true;
 
-                    SqlCommand command_1 = new SqlCommand();
-                    command_1.CommandText = "update Summary set SummaryLocation=@SummaryLocation,SummaryCategory=@SummaryCategory," +
+                    SqlCommand updateCommand = new SqlCommand();
+                    updateCommand.CommandText = "update Summary set SummaryLocation=@SummaryLocation,SummaryCategory=@SummaryCategory," +
                         "SummaryDescription=@SummaryDescription,SummaryDate=@SummaryDate,SummaryAmount=@SummaryAmount, Account=@Account " +
                         "where SummaryID=@SummaryID";
-                    command_1.Parameters.AddWithValue("@SummaryID", hidSummaryID.Value);
-                    command_1.Parameters.AddWithValue("@SummaryLocation", ddlLocation.Text);
-                    command_1.Parameters.AddWithValue("@SummaryCategory", ddlCategory.Text);
-                    command_1.Parameters.AddWithValue("@SummaryDescription", ddlDesc.Text);
-                    command_1.Parameters.AddWithValue("@SummaryDate", txtDoS.Text);
-                    command_1.Parameters.AddWithValue("@SummaryAmount", txtAmount.Text);
-                    command_1.Parameters.AddWithValue("@Account", ddlAccount.Text);
-                    command_1.Connection = con;
+                    updateCommand.Parameters.AddWithValue("@SummaryID", hidSummaryID.Value);
+                    updateCommand.Parameters.AddWithValue("@SummaryLocation", ddlLocation.Text);
+                    updateCommand.Parameters.AddWithValue("@SummaryCategory", ddlCategory.Text);
+                    updateCommand.Parameters.AddWithValue("@SummaryDescription", ddlDesc.Text);
+                    updateCommand.Parameters.AddWithValue("@SummaryDate", txtDoS.Text);
+                    updateCommand.Parameters.AddWithValue("@SummaryAmount", txtAmount.Text);
+                    updateCommand.Parameters.AddWithValue("@Account", ddlAccount.Text);
+                    updateCommand.Connection = con;
                     con.Open();
-                    command_1.ExecuteNonQuery();
+                    updateCommand.ExecuteNonQuery();
                     con.Close();
                     btnUpdate.Visible = false;
                     btnSave.Visible = true;
@@ -265,7 +264,6 @@ namespace SolreTor
                 else
                 {
                     SqlCommand command = new SqlCommand();
-                    DateTime updateddate = System.DateTime.Now;
                     command.CommandText = "insert into UpdateDetails (SummaryId,SummaryLocation,SummaryCategory,SummaryDescription,SummaryDate,SummaryAmount,UpdateDate) values (@SummaryID, @SummaryLocation,@SummaryCategory,@SummaryDescription,@SummaryDate,@SummaryAmount, @updateddate)";
                     command.Parameters.AddWithValue("@SummaryID", hidSummaryID.Value);
                     command.Parameters.AddWithValue("@SummaryLocation", hidLocationPrev.Value);
@@ -273,7 +271,7 @@ namespace SolreTor
                     command.Parameters.AddWithValue("@SummaryDescription", hidDescPrev.Value);
                     command.Parameters.AddWithValue("@SummaryDate", hidDosPrev.Value);
                     command.Parameters.AddWithValue("@SummaryAmount", hidAmountPrev.Value);
-                    command.Parameters.AddWithValue("@updateddate", updateddate);
+                    command.Parameters.AddWithValue("@updateddate", DateTime.Now);
 
                     command.Connection = con;
                     con.Open();
@@ -282,19 +280,19 @@ namespace SolreTor
                     btnUpdate.Visible = false;
                     btnSave.Visible = true;
 
-                    SqlCommand command_1 = new SqlCommand();
-                    command_1.CommandText = "update Summary set SummaryLocation=@SummaryLocation,SummaryCategory=@SummaryCategory," +
+                    SqlCommand updateCommand = new SqlCommand();
+                    updateCommand.CommandText = "update Summary set SummaryLocation=@SummaryLocation,SummaryCategory=@SummaryCategory," +
                         "SummaryDescription=@SummaryDescription,SummaryDate=@SummaryDate,SummaryAmount=@SummaryAmount " +
                         "where SummaryID=@SummaryID";
-                    command_1.Parameters.AddWithValue("@SummaryID", hidSummaryID.Value);
-                    command_1.Parameters.AddWithValue("@SummaryLocation", ddlLocation.Text);
-                    command_1.Parameters.AddWithValue("@SummaryCategory", ddlCategory.Text);
-                    command_1.Parameters.AddWithValue("@SummaryDescription", txtDesc.Text);
-                    command_1.Parameters.AddWithValue("@SummaryDate", txtDoS.Text);
-                    command_1.Parameters.AddWithValue("@SummaryAmount", txtAmount.Text);
-                    command_1.Connection = con;
+                    updateCommand.Parameters.AddWithValue("@SummaryID", hidSummaryID.Value);
+                    updateCommand.Parameters.AddWithValue("@SummaryLocation", ddlLocation.Text);
+                    updateCommand.Parameters.AddWithValue("@SummaryCategory", ddlCategory.Text);
+                    updateCommand.Parameters.AddWithValue("@SummaryDescription", txtDesc.Text);
+                    updateCommand.Parameters.AddWithValue("@SummaryDate", txtDoS.Text);
+                    updateCommand.Parameters.AddWithValue("@SummaryAmount", txtAmount.Text);
+                    updateCommand.Connection = con;
                     con.Open();
-                    command_1.ExecuteNonQuery();
+                    updateCommand.ExecuteNonQuery();
                     con.Close();
                     btnUpdate.Visible = false;
                     btnSave.Visible = true;
