@@ -140,15 +140,15 @@ namespace SolreTor
                         " FROM [SolreTor].[dbo].[Summary] where IsActive = 1 AND SummaryCategory = 'Money_Transfer' AND Account = 'Itz-Cash') - " +
                         "(SELECT COALESCE(SUM(SummaryAmount), 0)as 'Itz-Cash Transfer' From [SolreTor].[dbo].[Summary] where IsActive = 1 AND SummaryCategory = 'Money_Transfer' AND SummaryDescription = 'Transfer' AND Account = 'Itz-Cash') AS Difference";
                     cmd.Connection = conn;
-                    int count = (int)cmd.ExecuteScalar();
-                    lblItzCashBal.Text = count.ToString();
+                    int itzCashBal = (int)cmd.ExecuteScalar();
+                    lblItzCashBal.Text = itzCashBal.ToString();
 
                     cmd.CommandText = "SELECT (SELECT COALESCE(SUM(SummaryAmount), 0) as 'Airtel Total'" +
                         " FROM [SolreTor].[dbo].[Summary] where IsActive = 1 AND SummaryCategory = 'Money_Transfer' AND Account = 'Airtel') - " +
                         "(SELECT COALESCE(SUM(SummaryAmount), 0) as 'Airtel Transfer' From [SolreTor].[dbo].[Summary] where IsActive = 1 AND SummaryCategory = 'Money_Transfer' AND SummaryDescription = 'Transfer' AND Account = 'Airtel') AS Difference";
                     cmd.Connection = conn;
-                    int count_1 = (int)cmd.ExecuteScalar();
-                    lblAirtelBal.Text = count_1.ToString();
+                    int airtelBal = (int)cmd.ExecuteScalar();
+                    lblAirtelBal.Text = airtelBal.ToString();
                 }
             }
             catch(Exception ex)
